@@ -398,7 +398,7 @@ namespace TestOnGraphYAxis
             e.Items.Insert(2, item3);
             e.Items[2].Type = ChartLegendItemType.Rectangle;
             e.Items[2].Text = "70 - 100";
-            e.Items[2].Interior = new Syncfusion.Drawing.BrushInfo(Color.YellowGreen);
+            e.Items[2].Interior = new Syncfusion.Drawing.BrushInfo(Color.GreenYellow);
 
             LegendItem item4 = new LegendItem();
             e.Items.Insert(3, item4);

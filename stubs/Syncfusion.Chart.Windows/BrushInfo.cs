@@ -46,5 +46,18 @@ namespace Syncfusion.Drawing
         public Color BackColor { get; }
         public PatternStyle? Pattern { get; }
         public GradientStyle? Gradient { get; }
+
+        internal void Fill(Graphics g, RectangleF bounds)
+        {
+            // A gradient needs an area.
+            if (bounds.Width < 1 || bounds.Height < 1)
+                return;
+            using (Brush brush = Pattern.HasValue ? new HatchBrush((HatchStyle)Pattern.Value, ForeColor, BackColor)
+                : Gradient.HasValue ? new LinearGradientBrush(bounds, ForeColor, BackColor, (LinearGradientMode)Gradient.Value)
+                : (Brush)new SolidBrush(BackColor))
+            {
+                g.FillRectangle(brush, bounds);
+            }
+        }
     }
 }

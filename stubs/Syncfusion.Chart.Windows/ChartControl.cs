@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Chart
@@ -59,6 +60,14 @@ namespace Syncfusion.Windows.Forms.Chart
                 (float)(plot.Bottom - (y - YMin) / YSpan * plot.Height));
         }
 
+        /// <summary>A column: 0.9 of a slot wide, from 0 to the point's value.</summary>
+        internal RectangleF GetColumnBounds(ChartPoint point)
+        {
+            PointF top = GetPointByValue(point.X - 0.45, point.YValues[0]);
+            PointF bottom = GetPointByValue(point.X + 0.45, 0);
+            return RectangleF.FromLTRB(top.X, Math.Min(top.Y, bottom.Y), bottom.X, Math.Max(top.Y, bottom.Y));
+        }
+
         public ChartPoint GetValueByPoint(Point point)
         {
             Rectangle plot = Bounds;
@@ -75,6 +84,7 @@ namespace Syncfusion.Windows.Forms.Chart
         public ChartControl()
         {
             ChartArea = new ChartArea(this);
+            BackColor = Color.White;
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
         }
 
@@ -106,5 +116,84 @@ namespace Syncfusion.Windows.Forms.Chart
 
         public event EventHandler VisibleRangeChanged;
         public event ChartRegionMouseEventHandler ChartRegionClick;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            Rectangle plot = ChartArea.Bounds;
+            StringFormat centre = new StringFormat { Alignment = StringAlignment.Center };
+            using (Font titleFont = new Font(Font.FontFamily, 12, FontStyle.Bold))
+            {
+                g.DrawString(Text, titleFont, Brushes.Black, Width / 2f, 10, centre);
+            }
+            g.DrawString(PrimaryXAxis.Title, Font, Brushes.Black, (plot.Left + plot.Right) / 2f, Height - 20, centre);
+            g.TranslateTransform(10, (plot.Top + plot.Bottom) / 2f);
+            g.RotateTransform(-90);
+            g.DrawString(PrimaryYAxis.Title, Font, Brushes.Black, 0, 0, centre);
+            g.ResetTransform();
+            g.DrawRectangle(Pens.Gray, plot);
+
+            double min = PrimaryYAxis.VisibleRange.Min, interval = PrimaryYAxis.Range.Interval;
+            double max = ChartArea.GetValueByPoint(new Point(plot.Left, plot.Top)).YValues[0];
+            StringFormat left = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
+            for (int i = 0; interval > 0 && min + i * interval <= max; i++)
+            {
+                float y = ChartArea.GetPointByValue(0, min + i * interval).Y;
+                g.DrawLine(Pens.LightGray, plot.Left, y, plot.Right, y);
+                g.DrawString((min + i * interval).ToString(), Font, Brushes.Black, plot.Left - 4, y, left);
+            }
+
+            StringFormat below = PrimaryXAxis.LabelRotate ? new StringFormat { LineAlignment = StringAlignment.Center } : centre;
+            foreach (ChartAxisLabel label in PrimaryXAxis.Labels)
+            {
+                float x = ChartArea.GetPointByValue(label.Value, 0).X;
+                if (x < plot.Left || x > plot.Right)
+                    continue;
+                g.TranslateTransform(x, plot.Bottom + 4);
+                if (PrimaryXAxis.LabelRotate)
+                    g.RotateTransform(PrimaryXAxis.LabelRotateAngle);
+                using (Brush brush = new SolidBrush(label.Color))
+                {
+                    g.DrawString(label.Text, label.Font, brush, 0, 0, below);
+                }
+                g.ResetTransform();
+            }
+
+            g.SetClip(plot);
+            foreach (ChartSeries series in Series)
+            {
+                if (series.Type == ChartSeriesType.Column)
+                {
+                    for (int i = 0; i < series.Points.Count; i++)
+                    {
+                        RectangleF column = ChartArea.GetColumnBounds(series.Points[i]);
+                        (series.Styles[i].Interior ?? series.Style.Interior).Fill(g, column);
+                        if (series.Style.DisplayText)
+                            g.DrawString(series.Styles[i].Text, Font, Brushes.Black, column.X + column.Width / 2, column.Top - 14, centre);
+                    }
+                }
+                else if (series.Points.Count > 1)
+                {
+                    PointF[] points = Enumerable.Range(0, series.Points.Count)
+                        .Select(i => ChartArea.GetPointByValue(series.Points[i].X, series.Points[i].YValues[0])).ToArray();
+                    using (Pen pen = new Pen(series.Style.Interior.BackColor, 2))
+                    {
+                        g.DrawLines(pen, points);
+                    }
+                }
+            }
+            g.ResetClip();
+
+            int top = plot.Top;
+            foreach (LegendItem item in Legend.GetItems(Series))
+            {
+                Rectangle swatch = new Rectangle(plot.Right + 16, top, 16, 12);
+                item.Interior.Fill(g, swatch);
+                g.DrawRectangle(Pens.Gray, swatch);
+                g.DrawString(item.Text, Font, Brushes.Black, swatch.Right + 6, top - 1);
+                top += 20;
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Syncfusion.Drawing;
 
 namespace Syncfusion.Windows.Forms.Chart
@@ -35,6 +36,14 @@ namespace Syncfusion.Windows.Forms.Chart
         public int TabIndex { get; set; }
 
         public event LegendFilterItemsEventHandler FilterItems;
+
+        /// <summary>One item per series, as the FilterItems handlers leave them.</summary>
+        internal List<LegendItem> GetItems(IEnumerable<ChartSeries> series)
+        {
+            List<LegendItem> items = series.Select(s => new LegendItem { Text = s.Text, Interior = s.Style.Interior }).ToList();
+            FilterItems?.Invoke(this, new ChartLegendFilterItemsEventArgs(items));
+            return items;
+        }
     }
 
     public class ChartToolBar

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -129,6 +130,27 @@ namespace TestOnGraphYAxis.Tests
             {
                 Assert.Equal(1, Chart.ZoomFactorY);
             }
+        }
+
+        [Fact]
+        public void TheLegendShowsTheFixedItemsInTheColumnsColours()
+        {
+            Open("1 80 40 50 0");
+            List<LegendItem> items = null;
+            Chart.Legend.FilterItems += (sender, e) => items = e.Items.ToList();
+
+            using (Bitmap bitmap = new Bitmap(Chart.Width, Chart.Height))
+            {
+                Chart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+            }
+
+            Assert.Equal(new[] { "Below 23", "23 - 70", "70 - 100", "Above 100", "Average Eff", "With Off Std" },
+                items.Select(i => i.Text).ToArray());
+            Color columns = Chart.Series[0].Styles[0].Interior.BackColor;
+            Assert.Equal(new[] { Color.Red, Color.Violet, columns, Color.Yellow, Color.White, Color.White },
+                items.Select(i => i.Interior.BackColor).ToArray());
+            Assert.Equal(new PatternStyle?[] { null, null, null, null, PatternStyle.Horizontal, PatternStyle.ForwardDiagonal },
+                items.Select(i => i.Interior.Pattern).ToArray());
         }
     }
 }
