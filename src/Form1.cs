@@ -72,10 +72,6 @@ namespace TestOnGraphYAxis
             if (vTtlOnStdClkTm > 0)
             {
                 vAveEff = Math.Round((vTtlOnStdSAM / vTtlOnStdClkTm) * 100, 2);
-                if (vTtlEmpCount > 0)
-                {
-                    vAveEff = Math.Round(vAveEff / vTtlEmpCount,2);
-                }
             }
             else
             {

@@ -70,14 +70,14 @@ namespace TestOnGraphYAxis.Tests
         [Fact]
         public void OpenDrawsAColumnPerEmployeeAndTheAverageLine()
         {
-            Open("1001 87.456 40 50 0", "1002 12 60 50 1");
+            Open("1001 87.456 40 50 0", "1002 12 60 100 1");
 
             Assert.True(Chart.Visible);
             Assert.Equal(new[] { ChartSeriesType.Column, ChartSeriesType.Line }, Chart.Series.Select(s => s.Type).ToArray());
             Assert.Equal(new[] { 87.46, 12 }, YValues(Chart.Series[0]));
             Assert.Equal(new[] { 0.0, 1 }, new[] { Chart.Series[0].Points[0].X, Chart.Series[0].Points[1].X });
-            // 100 on-standard SAM in 100 minutes is 100 %, over 2 employees.
-            Assert.Equal(new[] { 50.0, 50 }, YValues(Chart.Series[1]));
+            // 100 on-standard SAM in 150 on-standard minutes.
+            Assert.Equal(new[] { 66.67, 66.67 }, YValues(Chart.Series[1]));
             Assert.Equal(new[] { "1001", "1002" }, Chart.PrimaryXAxis.Labels.Select(l => l.Text));
         }
 
