@@ -117,6 +117,40 @@ namespace Syncfusion.Windows.Forms.Chart
         public event EventHandler VisibleRangeChanged;
         public event ChartRegionMouseEventHandler ChartRegionClick;
 
+        /// <summary>The ZoomIn key halves both zoom factors and the ZoomOut key doubles them.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode != ZoomIn && e.KeyCode != ZoomOut)
+                return;
+            double factor = e.KeyCode == ZoomIn ? 0.5 : 2;
+            ZoomFactorX *= factor;
+            ZoomFactorY *= factor;
+            VisibleRangeChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            Focus();
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>Raises ChartRegionClick with the index of the column clicked, or -1.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            int index = -1;
+            foreach (ChartSeries series in Series.Where(s => s.Type == ChartSeriesType.Column))
+            {
+                for (int i = 0; i < series.Points.Count; i++)
+                {
+                    if (ChartArea.Bounds.Contains(e.Location) && ChartArea.GetColumnBounds(series.Points[i]).Contains(e.Location))
+                        index = i;
+                }
+            }
+            ChartRegionClick?.Invoke(this, new ChartRegionMouseEventArgs(new ChartRegion(index)));
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

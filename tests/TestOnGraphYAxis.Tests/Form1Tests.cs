@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
@@ -53,6 +54,20 @@ namespace TestOnGraphYAxis.Tests
             File.WriteAllText("dsFinalGraph.xml", xml + "</dsFinalGraph>");
             form.Show();
             ((Button)form.Controls.Find("button1", true)[0]).PerformClick();
+        }
+
+        /// <summary>Hands the event to the chart as Windows Forms does.</summary>
+        private void Send(string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Chart, new object[] { e });
+        }
+
+        /// <summary>The chart's pixel at the chart values, found through its own GetValueByPoint.</summary>
+        private MouseEventArgs MouseAt(double x, double y)
+        {
+            int pixelX = Enumerable.Range(0, Chart.Width).First(i => Chart.ChartArea.GetValueByPoint(new Point(i, 0)).X >= x);
+            int pixelY = Enumerable.Range(0, Chart.Height).First(i => Chart.ChartArea.GetValueByPoint(new Point(0, i)).YValues[0] <= y);
+            return new MouseEventArgs(MouseButtons.Left, 1, pixelX, pixelY, 0);
         }
 
         [Fact]
@@ -151,6 +166,52 @@ namespace TestOnGraphYAxis.Tests
                 items.Select(i => i.Interior.BackColor).ToArray());
             Assert.Equal(new PatternStyle?[] { null, null, null, null, PatternStyle.Horizontal, PatternStyle.ForwardDiagonal },
                 items.Select(i => i.Interior.Pattern).ToArray());
+        }
+
+        [Fact]
+        public void PageUpAndPageDownZoomAndTheNextOpenKeepsTheZoom()
+        {
+            Open("1 80 1 1 0");
+
+            Send("OnKeyDown", new KeyEventArgs(Keys.PageDown));
+            Assert.Equal(new[] { 2.5, 2 }, new[] { Chart.ZoomFactorX, Chart.ZoomFactorY });
+            Send("OnKeyDown", new KeyEventArgs(Keys.PageUp));
+            Send("OnKeyDown", new KeyEventArgs(Keys.PageUp));
+            Assert.Equal(new[] { 0.625, 0.5 }, new[] { Chart.ZoomFactorX, Chart.ZoomFactorY });
+
+            Open("1 80 1 1 0");
+            Assert.Equal(new[] { 0.625, 0.5 }, new[] { Chart.ZoomFactorX, Chart.ZoomFactorY });
+        }
+
+        [Fact]
+        public void TheCursorIsResetOverAGapOrAboveAColumnAndKeptOverAColumn()
+        {
+            // The average line is at 50.
+            Open("1 80 1 2 0", "2 60 1 2 0", "3 70 1 2 0");
+
+            foreach (var (x, y, cursor) in new[] { (1.0, 10.0, Cursors.WaitCursor), (1.5, 10.0, Cursors.Default), (1.0, 65.0, Cursors.Default) })
+            {
+                form.Cursor = Cursors.WaitCursor;
+                Send("OnMouseMove", MouseAt(x, y));
+                Assert.Equal(cursor, form.Cursor);
+            }
+        }
+
+        [Fact]
+        public void AClickOnAColumnLooksUpItsEmployee()
+        {
+            Open("1001 80 1 1 0", "1002 60 1 1 0");
+            int pointIndex = -2;
+            Chart.ChartRegionClick += (sender, e) => pointIndex = e.Region.PointIndex;
+
+            form.Cursor = Cursors.WaitCursor;
+            Send("OnMouseClick", MouseAt(0.5, 10));
+            Assert.Equal(-1, pointIndex);
+            Assert.Equal(Cursors.WaitCursor, form.Cursor);
+
+            Send("OnMouseClick", MouseAt(1, 10));
+            Assert.Equal(1, pointIndex);
+            Assert.Equal(Cursors.Default, form.Cursor);
         }
     }
 }
