@@ -63,9 +63,9 @@ namespace Syncfusion.Windows.Forms.Chart
         /// <summary>A column: 0.9 of a slot wide, from 0 to the point's value.</summary>
         internal RectangleF GetColumnBounds(ChartPoint point)
         {
-            PointF top = GetPointByValue(point.X - 0.45, point.YValues[0]);
-            PointF bottom = GetPointByValue(point.X + 0.45, 0);
-            return RectangleF.FromLTRB(top.X, Math.Min(top.Y, bottom.Y), bottom.X, Math.Max(top.Y, bottom.Y));
+            PointF end = GetPointByValue(point.X - 0.45, point.YValues[0]);
+            PointF zero = GetPointByValue(point.X + 0.45, 0);
+            return RectangleF.FromLTRB(end.X, Math.Min(end.Y, zero.Y), zero.X, Math.Max(end.Y, zero.Y));
         }
 
         public ChartPoint GetValueByPoint(Point point)

@@ -75,7 +75,6 @@ namespace Syncfusion.Windows.Forms.Chart
         internal ChartSeries(string name)
         {
             Name = name;
-            Text = name;
             Style.Interior = new BrushInfo(Color.RoyalBlue);
         }
 
