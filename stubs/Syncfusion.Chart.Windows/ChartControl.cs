@@ -140,11 +140,11 @@ namespace Syncfusion.Windows.Forms.Chart
         {
             base.OnMouseClick(e);
             int index = -1;
-            foreach (ChartSeries series in Series.Where(s => s.Type == ChartSeriesType.Column))
+            foreach (ChartSeries series in Series.Where(s => s.Type == ChartSeriesType.Column && ChartArea.Bounds.Contains(e.Location)))
             {
                 for (int i = 0; i < series.Points.Count; i++)
                 {
-                    if (ChartArea.Bounds.Contains(e.Location) && ChartArea.GetColumnBounds(series.Points[i]).Contains(e.Location))
+                    if (ChartArea.GetColumnBounds(series.Points[i]).Contains(e.Location))
                         index = i;
                 }
             }
