@@ -31,6 +31,8 @@ namespace TestOnGraphYAxis
 
 
         DataSet ds = new DataSet();
+        // One font for every X axis label, so each Open does not make a new one per label.
+        Font vLabelFont = new Font("Tahoma", 9);
 
         double maxYAxis = 0;
         double maxXAxis = 0;
@@ -456,7 +458,7 @@ namespace TestOnGraphYAxis
                 series1.Points.Add((double)i, Math.Round(vAveEff, 2));
 
 
-                EmpEffGraph.PrimaryXAxis.Labels.Add(new ChartAxisLabel(row["EmployeeNo"].ToString().Trim(), Color.Black, new Font("Tahoma", 9), (double)i, "", ChartValueType.Double));
+                EmpEffGraph.PrimaryXAxis.Labels.Add(new ChartAxisLabel(row["EmployeeNo"].ToString().Trim(), Color.Black, vLabelFont, (double)i, "", ChartValueType.Double));
 
                 // Each band includes its lower bound: 23 is violet, 70 is green-yellow and 100 is
                 // yellow. OffStdExists equal to 1 overlays black diagonal hatching on the band
