@@ -218,11 +218,11 @@ namespace TestOnGraphYAxis
         private double GetMaximumYValue(ChartSeries series)
         {
             int rowCount = series.Points.Count;
-            double maximumValue = double.Parse("0");
+            double maximumValue = 0;
 
             for (int i = 0; i < rowCount; i++)
             {
-                if (maximumValue == double.Parse("0"))
+                if (maximumValue == 0)
                 {
                     maximumValue = series.Points[i].YValues[0];
                 }
@@ -240,11 +240,11 @@ namespace TestOnGraphYAxis
         private double GetMinimumYValue(ChartSeries series)
         {
             int rowCount = series.Points.Count;
-            double minimumValue = double.Parse("0");
+            double minimumValue = 0;
 
             for (int i = 0; i < rowCount; i++)
             {
-                if (minimumValue == double.Parse("0"))
+                if (minimumValue == 0)
                 {
                     minimumValue = series.Points[i].YValues[0];
                 }
@@ -284,7 +284,7 @@ namespace TestOnGraphYAxis
             // Pixel to chart value. X is rounded to the nearest column index.
             ChartPoint chartPoint = EmpEffGraph.ChartArea.GetValueByPoint(new Point(e.X, e.Y));
 
-            double actualXPoint = Convert.ToDouble(Convert.ToString(Math.Round(chartPoint.X)));
+            double actualXPoint = Math.Round(chartPoint.X);
 
             bool isInChartRegion = false;
 
@@ -343,10 +343,10 @@ namespace TestOnGraphYAxis
 
                 // Labels are added in point order in ShowGraph, so the label at PointIndex is that
                 // point's employee number.
-                rxSeatNoCond = EmpEffGraph.PrimaryXAxis.Labels[e.Region.PointIndex].Text.ToString().Trim();
+                rxSeatNoCond = EmpEffGraph.PrimaryXAxis.Labels[e.Region.PointIndex].Text.Trim();
                 // Single quotes are doubled so the number stays a string literal in the
                 // DataTable.Select filter.
-                cQry = "Employeeno = '" + rxSeatNoCond.Trim().Replace("'", "''") + "'";
+                cQry = "Employeeno = '" + rxSeatNoCond.Replace("'", "''") + "'";
                 DataRow[] foundRows;
                 foundRows = ds.Tables[0].Select(cQry);
 
@@ -450,15 +450,15 @@ namespace TestOnGraphYAxis
             {
                 // X is the row index, so Points[i], Styles[i] and the label at i all refer to the
                 // same row.
-                series.Points.Add((double)i, Math.Round(Convert.ToDouble(row["OnStdEff"]), 2));
+                series.Points.Add(i, Math.Round(Convert.ToDouble(row["OnStdEff"]), 2));
                 vEff = Math.Round(Convert.ToDouble(row["OnStdEff"]), 2);
 
                 // The same value at every X, so the average is drawn as a flat line across all
                 // columns.
-                series1.Points.Add((double)i, Math.Round(vAveEff, 2));
+                series1.Points.Add(i, Math.Round(vAveEff, 2));
 
 
-                EmpEffGraph.PrimaryXAxis.Labels.Add(new ChartAxisLabel(row["EmployeeNo"].ToString().Trim(), Color.Black, vLabelFont, (double)i, "", ChartValueType.Double));
+                EmpEffGraph.PrimaryXAxis.Labels.Add(new ChartAxisLabel(row["EmployeeNo"].ToString().Trim(), Color.Black, vLabelFont, i, "", ChartValueType.Double));
 
                 // Each band includes its lower bound: 23 is violet, 70 is green-yellow and 100 is
                 // yellow. OffStdExists equal to 1 overlays black diagonal hatching on the band
