@@ -13,7 +13,6 @@ namespace TestOnGraphYAxis
 {
     public partial class Form1 : Form
     {
-        private string vFilePath;
         /// <summary>
         /// Static, so these totals are shared by every Form1 instance; FinalPreparation zeroes them
         /// before each load so earlier files do not add in.
@@ -347,8 +346,7 @@ namespace TestOnGraphYAxis
                 // Single quotes are doubled so the number stays a string literal in the
                 // DataTable.Select filter.
                 cQry = "Employeeno = '" + rxSeatNoCond.Replace("'", "''") + "'";
-                DataRow[] foundRows;
-                foundRows = ds.Tables[0].Select(cQry);
+                DataRow[] foundRows = ds.Tables[0].Select(cQry);
 
                 if (foundRows.Length > 0)
                 {
@@ -420,11 +418,6 @@ namespace TestOnGraphYAxis
 
         private void ShowGraph()
         {
-            string vEmpCode = String.Empty;
-            int vI = 0;
-            string vColName = string.Empty;
-            string vEmpNo = string.Empty;
-
             // Must run before the loop, because the average line is built from vAveEff.
             FinalPreparation();
 
@@ -438,10 +431,8 @@ namespace TestOnGraphYAxis
 
             int i = 0;
             double vEff = 0;
-            ChartSeries series = null;
-            series = this.EmpEffGraph.Model.NewSeries("Series 1");
-            ChartSeries series1 = null;
-            series1 = this.EmpEffGraph.Model.NewSeries("Series 2");
+            ChartSeries series = this.EmpEffGraph.Model.NewSeries("Series 1");
+            ChartSeries series1 = this.EmpEffGraph.Model.NewSeries("Series 2");
 
             
 
