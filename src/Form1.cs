@@ -152,7 +152,7 @@ namespace TestOnGraphYAxis
             this.EmpEffGraph.PrimaryXAxis.Range.Interval = 1;
             // Sets at least 8 slots, so 3 employees still get the width of 8.
             if (maxXAxis < 8)
-                maxXAxis += 8 - maxXAxis;
+                maxXAxis = 8;
             this.EmpEffGraph.PrimaryXAxis.Range.Max = this.maxXAxis;
 
             // When there are negative values, any zoom not yet saved becomes 1.
