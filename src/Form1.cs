@@ -323,7 +323,7 @@ namespace TestOnGraphYAxis
 
         private void EmpEffGraph_ChartRegionClick(object sender, ChartRegionMouseEventArgs e)
         {
-            string rxSeatNoCond = string.Empty;
+            string vEmpNo = string.Empty;
             string cQry = string.Empty;
             double cEmpEff = 0;
             double cOnStdTm = 0;
@@ -342,10 +342,10 @@ namespace TestOnGraphYAxis
 
                 // Labels are added in point order in ShowGraph, so the label at PointIndex is that
                 // point's employee number.
-                rxSeatNoCond = EmpEffGraph.PrimaryXAxis.Labels[e.Region.PointIndex].Text.Trim();
+                vEmpNo = EmpEffGraph.PrimaryXAxis.Labels[e.Region.PointIndex].Text.Trim();
                 // Single quotes are doubled so the number stays a string literal in the
                 // DataTable.Select filter.
-                cQry = "Employeeno = '" + rxSeatNoCond.Replace("'", "''") + "'";
+                cQry = "Employeeno = '" + vEmpNo.Replace("'", "''") + "'";
                 DataRow[] foundRows = ds.Tables[0].Select(cQry);
 
                 if (foundRows.Length > 0)
