@@ -283,7 +283,7 @@ namespace TestOnGraphYAxis
             // Pixel to chart value. X is rounded to the nearest column index.
             ChartPoint chartPoint = EmpEffGraph.ChartArea.GetValueByPoint(new Point(e.X, e.Y));
 
-            double actualXPoint = Math.Round(chartPoint.X);
+            double xPoint = Math.Round(chartPoint.X);
 
             bool isInChartRegion = false;
 
@@ -291,11 +291,11 @@ namespace TestOnGraphYAxis
             {
                 for (int j = 0; j < series.Points.Count; j++)
                 {
-                    if (actualXPoint.Equals(j) && actualXPoint.Equals(series.Points[j].X))
+                    if (xPoint.Equals(j) && xPoint.Equals(series.Points[j].X))
                         isInChartRegion = true;
                     // Outside a column if the pointer is in the gap between columns or above the
                     // column's value.
-                    if (!IsInChartRegion(chartPoint.X, actualXPoint) || series.Points[j].YValues[0] < chartPoint.YValues[0])
+                    if (!IsInChartRegion(chartPoint.X, xPoint) || series.Points[j].YValues[0] < chartPoint.YValues[0])
                         isInChartRegion = false;
                 }
             }
