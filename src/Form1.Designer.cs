@@ -70,7 +70,7 @@ namespace TestOnGraphYAxis
             this.EmpEffGraph.Legend.Location = new System.Drawing.Point(626, 222);
             this.EmpEffGraph.Legend.Name = "";
             this.EmpEffGraph.Legend.TabIndex = 3;
-            this.EmpEffGraph.Legend.FilterItems += new Syncfusion.Windows.Forms.Chart.LegendFilterItemsEventHandler(this.chartControl1_Legend_FilterItems);
+            this.EmpEffGraph.Legend.FilterItems += new Syncfusion.Windows.Forms.Chart.LegendFilterItemsEventHandler(this.EmpEffGraph_Legend_FilterItems);
             this.EmpEffGraph.Location = new System.Drawing.Point(0, 0);
             this.EmpEffGraph.Name = "EmpEffGraph";
             this.EmpEffGraph.PrimaryXAxis.Orientation = Syncfusion.Windows.Forms.Chart.ChartOrientation.Horizontal;

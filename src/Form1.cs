@@ -374,7 +374,7 @@ namespace TestOnGraphYAxis
         /// Replaces the chart's default legend items with a fixed set. The band texts follow the
         /// thresholds in ShowGraph: 23, 70 and 100.
         /// </summary>
-        private void chartControl1_Legend_FilterItems(object sender, ChartLegendFilterItemsEventArgs e)
+        private void EmpEffGraph_Legend_FilterItems(object sender, ChartLegendFilterItemsEventArgs e)
         {
             e.Items.Clear();
 
