@@ -432,7 +432,7 @@ namespace TestOnGraphYAxis
             int i = 0;
             double vEff = 0;
             ChartSeries series = this.EmpEffGraph.Model.NewSeries("Series 1");
-            ChartSeries series1 = this.EmpEffGraph.Model.NewSeries("Series 2");
+            ChartSeries aveEffSeries = this.EmpEffGraph.Model.NewSeries("Series 2");
 
             
 
@@ -446,7 +446,7 @@ namespace TestOnGraphYAxis
 
                 // The same value at every X, so the average is drawn as a flat line across all
                 // columns.
-                series1.Points.Add(i, Math.Round(vAveEff, 2));
+                aveEffSeries.Points.Add(i, Math.Round(vAveEff, 2));
 
 
                 EmpEffGraph.PrimaryXAxis.Labels.Add(new ChartAxisLabel(row["EmployeeNo"].ToString().Trim(), Color.Black, vLabelFont, i, "", ChartValueType.Double));
@@ -512,9 +512,9 @@ namespace TestOnGraphYAxis
             SetAxisRange(series);
 
 
-            series1.Type = ChartSeriesType.Line;
-            series1.Text = series1.Name;
-            EmpEffGraph.Series.Add(series1);
+            aveEffSeries.Type = ChartSeriesType.Line;
+            aveEffSeries.Text = aveEffSeries.Name;
+            EmpEffGraph.Series.Add(aveEffSeries);
 
             EmpEffGraph.ColumnWidthMode = ChartColumnWidthMode.RelativeWidthMode;
 
